@@ -581,7 +581,7 @@ namespace CalcLibrary
                         result = 0.000000000000000001250089 * Math.Pow(aChlorides_mgPerLt, 3) - 0.000000000001654522 * Math.Pow(aChlorides_mgPerLt, 2) + 0.00000153943 * Math.Pow(aChlorides_mgPerLt, 1);
                         break;
                     case SaltType.KCl:
-                        result = 0.0000000000000000023101217264 * Math.Pow(aChlorides_mgPerLt, 3) - 0.000000000002500530760 * Math.Pow(aChlorides_mgPerLt, 2) - 0.0000021024121678 * aChlorides_mgPerLt;
+                        result = 0.0000000000000000023101217264 * Math.Pow(aChlorides_mgPerLt, 3) - 0.000000000002500530760 * Math.Pow(aChlorides_mgPerLt, 2) + 0.0000021024121678 * aChlorides_mgPerLt;
                         break;
                 }
                 // Scales the fitted fraction to a percent.

@@ -1,5 +1,6 @@
 using System;
 using CalcLibrary;
+using CalcLibrary.Converter;
 using Xunit;
 using New = CalcLibrary.SolidsAnalysis.NewCalculations;
 using NewObm = CalcLibrary.SolidsAnalysis.NewCalculations_OBM;
@@ -11,7 +12,7 @@ namespace CalcLibrary.Tests
         private static double SG_to_kgm3(double aSpGr)
         {
             // The mud weight that kgm3_to_SpGr turns back into aSpGr.
-            return aSpGr * 8.345 * 119.826427;
+            return Density.ppg_to_kgm3(aSpGr * 8.345);
         }
 
         [Fact]
@@ -46,7 +47,7 @@ namespace CalcLibrary.Tests
         [Fact]
         public void FormateAndSaltBrines()
         {
-            double lgs = SolidsAnalysis.FormateMud.LGSCorrectedVolume(11 * 119.826427, 1.2, 2.6);
+            double lgs = SolidsAnalysis.FormateMud.LGSCorrectedVolume(Density.ppg_to_kgm3(11), 1.2, 2.6);
             Assert.Equal(8.49606, lgs, 5);
             Assert.Equal(91.50394, SolidsAnalysis.FormateMud.BrineContentInMud(lgs), 5);
             Assert.Equal(22.1, SolidsAnalysis.FormateMud.LGSConcentration(0.85, 2.6), 9);

@@ -29,7 +29,7 @@ namespace DBLogonDialod.Tests
 			return (T)dialog.Controls.Find(name, true).Single();
 		}
 
-		private static void Type(Form dialog, string database, string userName, string password)
+		private static void Fill(Form dialog, string database, string userName, string password)
 		{
 			Find<TextBox>(dialog, "te_Database").Text = database;
 			Find<TextBox>(dialog, "te_UserName").Text = userName;
@@ -122,7 +122,7 @@ namespace DBLogonDialod.Tests
 			MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
 			Action<Form, string> pressEnter = (dialog, field) => onKeyDown.Invoke(Find<TextBox>(dialog, field), new object[] { new KeyEventArgs(Keys.Return) });
 			bool result = Execute(dm,
-				dialog => Type(dialog, "XE", "demo_user", ""),
+				dialog => Fill(dialog, "XE", "demo_user", ""),
 				dialog =>
 				{
 					Assert.False(Find<Button>(dialog, "sb_Connect").Enabled);
@@ -131,12 +131,12 @@ namespace DBLogonDialod.Tests
 				dialog =>
 				{
 					Assert.Null(dm.DataSource);
-					Type(dialog, "XE", "", "demo_password");
+					Fill(dialog, "XE", "", "demo_password");
 				},
 				dialog =>
 				{
 					Assert.False(Find<Button>(dialog, "sb_Connect").Enabled);
-					Type(dialog, "XE", "demo_user", "demo_password");
+					Fill(dialog, "XE", "demo_user", "demo_password");
 				},
 				dialog =>
 				{
@@ -151,7 +151,7 @@ namespace DBLogonDialod.Tests
 		public void EveryClose_SavesDatabaseAndUserName_NeverThePassword()
 		{
 			DataManager dm = new DataManager();
-			Assert.False(Execute(dm, dialog => Type(dialog, "ORCL", "scott", "tiger"), dialog => Click(dialog, "sb_Cancel")));
+			Assert.False(Execute(dm, dialog => Fill(dialog, "ORCL", "scott", "tiger"), dialog => Click(dialog, "sb_Cancel")));
 			string saved = File.ReadAllText(Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories).Single());
 			Assert.Contains("ORCL", saved);
 			Assert.Contains("scott", saved);
@@ -162,14 +162,14 @@ namespace DBLogonDialod.Tests
 				Assert.Equal("ORCL", Find<TextBox>(dialog, "te_Database").Text);
 				Assert.Equal("scott", Find<TextBox>(dialog, "te_UserName").Text);
 				Assert.Equal("", Find<TextBox>(dialog, "te_Password").Text);
-				Type(dialog, "", "demo_user", "");
+				Fill(dialog, "", "demo_user", "");
 				Click(dialog, "sb_Cancel");
 			});
 			// An empty database name is saved too, and focus then goes to that first empty field.
 			Execute(dm, dialog =>
 			{
 				Assert.Equal("te_Database", dialog.ActiveControl.Name);
-				Type(dialog, "XE", "demo_user", "");
+				Fill(dialog, "XE", "demo_user", "");
 				Click(dialog, "sb_Cancel");
 			});
 		}
@@ -178,7 +178,7 @@ namespace DBLogonDialod.Tests
 		public void RightPassword_Connects()
 		{
 			DataManager dm = new DataManager();
-			bool result = Execute(dm, dialog => Type(dialog, "XE", "demo_user", "demo_password"), dialog => Click(dialog, "sb_Connect"));
+			bool result = Execute(dm, dialog => Fill(dialog, "XE", "demo_user", "demo_password"), dialog => Click(dialog, "sb_Connect"));
 			Assert.True(result);
 			Assert.True(dm.DataSource.Connected);
 			dm.DataSource.Connected = false;
@@ -190,7 +190,7 @@ namespace DBLogonDialod.Tests
 		{
 			DataManager dm = new DataManager();
 			bool result = Execute(dm,
-				dialog => Type(dialog, "XE", "demo_user", "wrong"),
+				dialog => Fill(dialog, "XE", "demo_user", "wrong"),
 				dialog => Click(dialog, "sb_Connect"),
 				dialog =>
 				{

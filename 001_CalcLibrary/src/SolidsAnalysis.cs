@@ -40,7 +40,7 @@ namespace CalcLibrary
         //конвертация из единиц плотности в размерность УГ
         public static double SpGr_to_kgm3(double aValue)
         {
-            return Density.ppg_to_kgm3(aValue * 8.33);
+            return Density.ppg_to_kgm3(aValue * 8.345);
         }
 
         public static double kgm3_to_SpGr(double aValue)

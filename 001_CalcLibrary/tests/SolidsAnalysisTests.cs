@@ -9,19 +9,13 @@ namespace CalcLibrary.Tests
 {
     public class SolidsAnalysisTests
     {
-        private static double SG_to_kgm3(double aSpGr)
-        {
-            // The mud weight that kgm3_to_SpGr turns back into aSpGr.
-            return Density.ppg_to_kgm3(aSpGr * 8.345);
-        }
-
         [Fact]
         public void RetortRatiosAndConversions()
         {
             Assert.Equal(75, SolidsAnalysis.OilRatio(60, 20), 9);
             Assert.Equal(25, SolidsAnalysis.WaterRatio(60, 20), 9);
             Assert.Equal(15, SolidsAnalysis.SolidsContent(60, 20, 5), 9);
-            Assert.Equal(998.15414, SolidsAnalysis.SpGr_to_kgm3(1), 4);
+            Assert.Equal(999.95153, SolidsAnalysis.SpGr_to_kgm3(1), 4);
             Assert.Equal(1.0000485, SolidsAnalysis.kgm3_to_SpGr(1000), 6);
             Assert.Equal(130, SolidsAnalysis.VolP_to_kgm3(5, 2.6), 9);
             Assert.Equal(15000, SolidsAnalysis.WeightPercent_to_PPM(1.5), 9);
@@ -38,7 +32,7 @@ namespace CalcLibrary.Tests
         [Fact]
         public void WbmFromChloridesAndCec()
         {
-            Assert.Equal(2.55, SolidsAnalysis.WBM.SolidsAvgSpGr(SG_to_kgm3(1.2), 0, 0.8, 90, 1.05), 9);
+            Assert.Equal(2.55, SolidsAnalysis.WBM.SolidsAvgSpGr(SolidsAnalysis.SpGr_to_kgm3(1.2), 0, 0.8, 90, 1.05), 9);
             Assert.Equal(7.5, SolidsAnalysis.WBM.LGSContent(10, 4.2, 3.0, 2.6), 9);
             Assert.Equal(2.5, SolidsAnalysis.WBM.HGSContent(10, 7.5), 9);
             Assert.Equal(10, SolidsAnalysis.WBM.SaltWaterContent(0, 10), 9);
@@ -61,8 +55,8 @@ namespace CalcLibrary.Tests
             Assert.Equal(22.30863, New.LGS_VolP_UWeighted(30, New.SaltType.NaCl, 100000, 45), 5);
             Assert.Equal(579.9961, New.LGS_Conc_UWeighted(30, New.SaltType.NaCl, 100000, 45, 2.6), 4);
             // Weighted to SG 1.5 with oil SG 0.8, LGS 2.6 and HGS 4.2.
-            Assert.Equal(3.27271, New.CorrectedSolidsSG_avgSGOfSolids(New.SaltType.NaCl, 30, SG_to_kgm3(1.5), 100000, 0.8, 45), 5);
-            Assert.Equal(9.37950, New.HGS_VolP_Weighted(New.SaltType.NaCl, 30, SG_to_kgm3(1.5), 100000, 0.8, 2.6, 4.2, 45), 5);
+            Assert.Equal(3.27271, New.CorrectedSolidsSG_avgSGOfSolids(New.SaltType.NaCl, 30, SolidsAnalysis.SpGr_to_kgm3(1.5), 100000, 0.8, 45), 5);
+            Assert.Equal(9.37950, New.HGS_VolP_Weighted(New.SaltType.NaCl, 30, SolidsAnalysis.SpGr_to_kgm3(1.5), 100000, 0.8, 2.6, 4.2, 45), 5);
             Assert.Equal(10, New.CaCO3Vol(2.7, 94.6323), 4);
         }
 
@@ -72,7 +66,7 @@ namespace CalcLibrary.Tests
             Assert.Equal(0.99707, NewObm.BrineDensity(0, 0), 9);
             Assert.Equal(41.67298, NewObm.BrineVolP(10, 0, 40), 5);
             Assert.Equal(38.32702, NewObm.CorrectedSolidsVolP(20, 10, 0, 40), 5);
-            Assert.Equal(12.44082, NewObm.HGS_VolP_Weighted(10, 0, 40, 20, SG_to_kgm3(1.8), 0.8, 2.6, 4.2), 5);
+            Assert.Equal(12.44082, NewObm.HGS_VolP_Weighted(10, 0, 40, 20, SolidsAnalysis.SpGr_to_kgm3(1.8), 0.8, 2.6, 4.2), 5);
         }
 
         [Theory]
@@ -113,7 +107,7 @@ namespace CalcLibrary.Tests
         [Fact]
         public void HgsVolP_IsZero_WhenHgsSpGrIsNotAboveLgs()
         {
-            double mud = SG_to_kgm3(1.5);
+            double mud = SolidsAnalysis.SpGr_to_kgm3(1.5);
             Assert.Equal(0, New.HGS_VolP_Weighted(New.SaltType.NaCl, 30, mud, 100000, 0.8, 2.6, 2.6, 45));
             Assert.Equal(New.CorrectedSolidsVolP(30, New.SaltType.NaCl, 100000, 45), New.LGS_VolP_Weighted(New.SaltType.NaCl, 30, mud, 100000, 0.8, 4.2, 2.6, 45));
             Assert.Equal(0, NewObm.HGS_VolP_Weighted(10, 0, 40, 20, mud, 0.8, 2.6, 2.6));

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.Windows.Forms;
 
 namespace DBLogonDialod
@@ -84,7 +85,14 @@ namespace DBLogonDialod
 			this.Cursor = Cursors.WaitCursor;
 			try
 			{
-				this.DM.SetDataSource(string.Format(this.oraConnectionString, this.te_Database.Text, this.te_UserName.Text, this.te_Password.Text));
+				// The fields go in through the builder, which quotes a value that holds ';' or '='; the
+				// format's empty values drop out when it is parsed.
+				DbConnectionStringBuilder connectionString = new DbConnectionStringBuilder();
+				connectionString.ConnectionString = string.Format(this.oraConnectionString, string.Empty, string.Empty, string.Empty);
+				connectionString["Data Source"] = this.te_Database.Text;
+				connectionString["User ID"] = this.te_UserName.Text;
+				connectionString["Password"] = this.te_Password.Text;
+				this.DM.SetDataSource(connectionString.ConnectionString);
 				this.DM.DataSource.Connected = true;
 				// The dialog closes only after the connection opens, so a failure leaves it open
 				// for another try.

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -190,7 +191,7 @@ namespace DBLogonDialod.Tests
 		{
 			DataManager dm = new DataManager();
 			bool result = Execute(dm,
-				dialog => Fill(dialog, "XE", "demo_user", "wrong"),
+				dialog => Fill(dialog, "XE", "demo_user", "wrong;pass=word"),
 				dialog => Click(dialog, "sb_Connect"),
 				dialog =>
 				{
@@ -205,11 +206,14 @@ namespace DBLogonDialod.Tests
 					Assert.True(dialog.Visible);
 					Assert.Equal("XE", Find<TextBox>(dialog, "te_Database").Text);
 					Assert.Equal("demo_user", Find<TextBox>(dialog, "te_UserName").Text);
-					Assert.Equal("wrong", Find<TextBox>(dialog, "te_Password").Text);
+					Assert.Equal("wrong;pass=word", Find<TextBox>(dialog, "te_Password").Text);
 					Click(dialog, "sb_Cancel");
 				});
 			Assert.False(result);
 			Assert.False(dm.DataSource.Connected);
+			// A ';' or '=' in a field reaches the provider as part of that field's value.
+			DbConnectionStringBuilder given = new DbConnectionStringBuilder { ConnectionString = dm.DataSource.ConnectionString };
+			Assert.Equal("wrong;pass=word", given["Password"]);
 		}
 	}
 }

@@ -454,7 +454,6 @@ namespace CalcLibrary
                 while (Second - First > 0.01)
                 {
                     Result = (Second + First) / 2;
-                    aGetChlorides(Result);
                     if (aGetChlorides(Result) > aChlorides)
                         Second = Result;
 
@@ -789,7 +788,6 @@ namespace CalcLibrary
 
             public static double BentoniteConc(double aMud_CEC, double aBentonite_CEC, double aDrilledSolids_CEC, double aBentonite_SG)
             {
-                double aBentonite_VolP = BentoniteVolP(aMud_CEC, aBentonite_CEC, aDrilledSolids_CEC, aBentonite_SG);
                 // Unlike BentoniteVolP, there is no zero guard here: when both CECs are 0 the
                 // share is 0/0 and the result is NaN.
                 double aBentonite_Conc = aMud_CEC * (aBentonite_CEC / (aBentonite_CEC + aDrilledSolids_CEC));

@@ -366,7 +366,7 @@ namespace CalcLibrary
                 switch (aSalt)
                 {
                     case SaltType.KCl:
-                        result = KCLSpGr(aPercentWeight);
+                        result = KClSpGr(aPercentWeight);
                         break;
                     case SaltType.NaCl:
                         result = NaClSpGr(aPercentWeight);
@@ -471,7 +471,7 @@ namespace CalcLibrary
                 return 1.000029 + 0.007077645 * aPercentWeight + 0.000015699880 * Math.Pow(aPercentWeight, 2) + 0.000000169733 * Math.Pow(aPercentWeight, 3) + 0.000000003672277 * Math.Pow(aPercentWeight, 4);
             }
 
-            private static double KCLSpGr(double aPercentWeight)
+            private static double KClSpGr(double aPercentWeight)
             {
                 return 1.000009 + 0.006369465 * aPercentWeight + 0.00001152084 * Math.Pow(aPercentWeight, 2) + 0.0000003468397 * Math.Pow(aPercentWeight, 3);
             }
@@ -490,16 +490,16 @@ namespace CalcLibrary
             /// CaCl2; a new enum member without a matching entry makes SaltWeightPercent throw
             /// IndexOutOfRangeException.
             /// </summary>
-            private static PercentWeightToChlorides[] weightToChlorides = { new PercentWeightToChlorides(KCl), new PercentWeightToChlorides(NaCL), new PercentWeightToChlorides(CaCl2)};
+            private static PercentWeightToChlorides[] weightToChlorides = { new PercentWeightToChlorides(KCl), new PercentWeightToChlorides(NaCl), new PercentWeightToChlorides(CaCl2)};
             //Na Chl
-            private static double NaCL(double aPercentWeight)
+            private static double NaCl(double aPercentWeight)
             {           
                 return 606.628 * NaClSpGr(aPercentWeight) * 10 * aPercentWeight;
             }
 
             private static double KCl(double aPercentWeight)
             {               
-                return (475.55 * aPercentWeight * 10)*(KCLSpGr(aPercentWeight));
+                return (475.55 * aPercentWeight * 10)*(KClSpGr(aPercentWeight));
             }
 
             private static double CaCl2(double aPercentWeight)
@@ -622,7 +622,7 @@ namespace CalcLibrary
                 return 0.0000000000000000007299147 * Math.Pow(aChlorides_mgPerLt, 3) - 0.0000000000007272017 * Math.Pow(aChlorides_mgPerLt, 2) + 0.000001327042 * aChlorides_mgPerLt + 1.000171;
             }
 
-            private static double KCLSpGr(double aChlorides_mgPerLt)
+            private static double KClSpGr(double aChlorides_mgPerLt)
             {
                 return -0.00000000000000000167008105 * Math.Pow(aChlorides_mgPerLt, 3) + 0.000000000000409168667 * Math.Pow(aChlorides_mgPerLt, 2) + 0.00000118691541 * aChlorides_mgPerLt + 0.999990270550;
             }
@@ -645,7 +645,7 @@ namespace CalcLibrary
                         result = CaCl2SpGr(aChlorides_mgPerLt);
                         break;
                     case SaltType.KCl:
-                        result = KCLSpGr(aChlorides_mgPerLt);
+                        result = KClSpGr(aChlorides_mgPerLt);
                         break;
                 }
                 return result;

@@ -241,10 +241,10 @@ namespace CalcLibrary
                 aCECMud = Density.kgm3_to_ppb(aCECMud);
                 aCECShale = Density.kgm3_to_ppb(aCECShale);
                 aLGSContent = Density.kgm3_to_ppb(aLGSContent);
-                var x = 65;
+                var BentoniteCEC = 65;
                 // All three inputs are converted to ppb, the formula is applied, and the result is
                 // converted back to kg/m³.
-                return Density.ppb_to_kgm3((aCECMud - aCECShale*aLGSContent/x)/ (1 - aCECShale / x));             
+                return Density.ppb_to_kgm3((aCECMud - aCECShale*aLGSContent/BentoniteCEC)/ (1 - aCECShale / BentoniteCEC));             
             }
 
             public static double BentoniteContent(double aLGSContent, double aCECMud)

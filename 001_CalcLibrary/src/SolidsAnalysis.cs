@@ -684,15 +684,13 @@ namespace CalcLibrary
                 // divided by the corrected-solids fraction. aMud_SG is in kg/m³, despite its name,
                 // because it goes through kgm3_to_SpGr first. Zero corrected solids gives infinity
                 // or NaN.
-                double aAVGSpGr = (aMudSPGR - aBrineVolP * aBrineSpGr / 100 - aOilContentVolP * aOil_SG / 100) / (aCorSolidVolP / 100);
-                return aAVGSpGr;
+                return (aMudSPGR - aBrineVolP * aBrineSpGr / 100 - aOilContentVolP * aOil_SG / 100) / (aCorSolidVolP / 100);
             }
 
             public static double LGS_VolP_UWeighted(double aOilContentVolP, SaltType aSalt, double aChlorides_mgPerLt, double aRetorWaterVolP)
             {
                 // In an unweighted fluid, all corrected solids are taken as LGS.
-                double result = CorrectedSolidsVolP(aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP);
-                return result;
+                return CorrectedSolidsVolP(aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP);
             }
 
             public static double LGS_Conc_UWeighted(double aOilContentVolP, SaltType aSalt, double aChlorides_mgPerLt, double aRetorWaterVolP, double aLGS_SG)
@@ -700,8 +698,7 @@ namespace CalcLibrary
                 double aLGS_VolP = LGS_VolP_UWeighted(aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP);
                 // VolP × 8.345 × 42 × SG / 100 gives ppb, using 42 gallons per barrel, which is
                 // then converted to kg/m³. For example, 5 vol% at SG 2.6 gives ≈ 45.6 ppb.
-                double aLGS_Conc = Density.ppb_to_kgm3(aLGS_VolP * 8.345 * 42 * aLGS_SG / 100);
-                return aLGS_Conc;
+                return Density.ppb_to_kgm3(aLGS_VolP * 8.345 * 42 * aLGS_SG / 100);
             }
 
 
@@ -735,8 +732,7 @@ namespace CalcLibrary
             {
                 double aHGS_VolP = HGS_VolP_Weighted(aSalt, aOilContentVolP, aMud_SG, aChlorides_mgPerLt, aOil_SG, LGS_SG, HGS_SG, aRetorWaterVolP);
                 // The same ppb conversion as the LGS concentration, using the HGS SG.
-                double aHGSConc = Density.ppb_to_kgm3(aHGS_VolP * 8.345 * 42 * HGS_SG / 100);
-                return aHGSConc;
+                return Density.ppb_to_kgm3(aHGS_VolP * 8.345 * 42 * HGS_SG / 100);
             }
 
             /// <summary>
@@ -748,16 +744,13 @@ namespace CalcLibrary
             {
                 double aHGS_VolP = HGS_VolP_Weighted(aSalt, aOilContentVolP, aMud_SG, aChlorides_mgPerLt, aOil_SG, LGS_SG, HGS_SG, aRetorWaterVolP);
                 double aCorSolidVolP = CorrectedSolidsVolP(aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP);
-                double aLGS_VolP = aCorSolidVolP - aHGS_VolP;
-
-                return aLGS_VolP;
+                return aCorSolidVolP - aHGS_VolP;
             }
 
             public static double LGS_Conc_Weighted(SaltType aSalt, double aOilContentVolP, double aMud_SG, double aChlorides_mgPerLt, double aOil_SG, double LGS_SG, double HGS_SG, double aRetorWaterVolP)
             {
                 double aLGS_VolP = LGS_VolP_Weighted(aSalt, aOilContentVolP, aMud_SG, aChlorides_mgPerLt, aOil_SG, LGS_SG, HGS_SG, aRetorWaterVolP);
-                double aLGSConc = Density.ppb_to_kgm3(aLGS_VolP * 8.345 * 42 * LGS_SG / 100);
-                return aLGSConc;
+                return Density.ppb_to_kgm3(aLGS_VolP * 8.345 * 42 * LGS_SG / 100);
             }
 
             /// <summary>
@@ -790,8 +783,7 @@ namespace CalcLibrary
             {
                 // Unlike BentoniteVolP, there is no zero guard here: when both CECs are 0 the
                 // share is 0/0 and the result is NaN.
-                double aBentonite_Conc = aMud_CEC * (aBentonite_CEC / (aBentonite_CEC + aDrilledSolids_CEC));
-                return aBentonite_Conc;
+                return aMud_CEC * (aBentonite_CEC / (aBentonite_CEC + aDrilledSolids_CEC));
             }
 
 
@@ -811,8 +803,7 @@ namespace CalcLibrary
                 double aHGS_VolP = HGS_VolP_Weighted(aSalt, aOilContentVolP, aMud_SG, aChlorides_mgPerLt, aOil_SG, LGS_SG, HGS_SG, aRetorWaterVolP);
                 // The remainder after bentonite, CaCO3 and HGS. It is not clamped and can come out
                 // negative when the inputs are inconsistent.
-                double aDrilled_Solids_VolP = aSolidsVolP - aBentonite_VolP - aCaCo3_VolP - aHGS_VolP;
-                return aDrilled_Solids_VolP;
+                return aSolidsVolP - aBentonite_VolP - aCaCo3_VolP - aHGS_VolP;
             }
 
             /// <summary>
@@ -829,8 +820,7 @@ namespace CalcLibrary
             {
                 double aDrilled_Solids_VolP = DrilledSolidsVolP_Weighted(aCaCo3_VolP, aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP, aMud_CEC, aBentonite_CEC, aDrilledSolids_CEC, aBentonite_SG, aMud_SG, aOil_SG, LGS_SG, HGS_SG);
                 // Drilled-solids volume to ppb using its own SG, then converted to kg/m³.
-                double aDrilledSolidsConc = Density.ppb_to_kgm3(aDrilledSolidsSG * aDrilled_Solids_VolP * 8.345 * 42 / 100);
-                return aDrilledSolidsConc;
+                return Density.ppb_to_kgm3(aDrilledSolidsSG * aDrilled_Solids_VolP * 8.345 * 42 / 100);
             }
 
             /// <summary>
@@ -846,15 +836,13 @@ namespace CalcLibrary
                 double aSolidsVolP = CorrectedSolidsVolP(aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP);
                 double aBentonite_VolP = BentoniteVolP(aMud_CEC, aBentonite_CEC, aDrilledSolids_CEC, aBentonite_SG);
                 // The same remainder without the HGS term, and not clamped either.
-                double aDrilled_Solids_VolP = aSolidsVolP - aBentonite_VolP - aCaCo3_VolP;
-                return aDrilled_Solids_VolP;
+                return aSolidsVolP - aBentonite_VolP - aCaCo3_VolP;
             }
 
             public static double DrilledSolidsConc_UnWeighted(double aCaCo3_VolP, double aOilContentVolP, SaltType aSalt, double aChlorides_mgPerLt, double aRetorWaterVolP, double aMud_CEC, double aBentonite_CEC, double aDrilledSolids_CEC, double aBentonite_SG, double aDrilledSolidsSG)
             {
                 double aDrilled_Solids_VolP = DrilledSolidsVolP_UnWeighted(aCaCo3_VolP, aOilContentVolP, aSalt, aChlorides_mgPerLt, aRetorWaterVolP, aMud_CEC, aBentonite_CEC, aDrilledSolids_CEC, aBentonite_SG);
-                double aDrilledSolidsConc = Density.ppb_to_kgm3(aDrilledSolidsSG * aDrilled_Solids_VolP * 8.345 * 42 / 100);
-                return aDrilledSolidsConc;
+                return Density.ppb_to_kgm3(aDrilledSolidsSG * aDrilled_Solids_VolP * 8.345 * 42 / 100);
             }
 
             /// <summary>
@@ -876,8 +864,7 @@ namespace CalcLibrary
                 double aBentonite_VolP = BentoniteVolP(aMud_CEC, aBentonite_CEC, aDrilledSolids_CEC, aBentonite_SG);
                 // The mass left after CaCO3 and bentonite is divided by the drilled-solids volume;
                 // zero drilled solids gives infinity or NaN.
-                double aDrilled_Solids_SG = (aSolids_VolP * aSolidsAVG_SG - aCaCo3_VolP * aCaCo3_SG - aBentonite_VolP * aBentonite_SG) / aDrilledSolids_VolP;
-                return aDrilled_Solids_SG;
+                return (aSolids_VolP * aSolidsAVG_SG - aCaCo3_VolP * aCaCo3_SG - aBentonite_VolP * aBentonite_SG) / aDrilledSolids_VolP;
             }
 
             /// <summary>
@@ -899,8 +886,7 @@ namespace CalcLibrary
                 double aHGS_VolP = HGS_VolP_Weighted(aSalt, aOilContentVolP, aMud_SG, aChlorides_mgPerLt, aOil_SG, LGS_SG, HGS_SG, aRetorWaterVolP);
                 // The same mass balance, also removing HGS mass; it divides by the weighted
                 // drilled-solids volume.
-                double aDrilled_Solids_SG = (aSolids_VolP * aSolidsAVG_SG - aCaCo3_VolP * aCaCo3_SG - aBentonite_VolP * aBentonite_SG - aHGS_VolP * HGS_SG) / aDrilledSolids_VolP;
-                return aDrilled_Solids_SG;
+                return (aSolids_VolP * aSolidsAVG_SG - aCaCo3_VolP * aCaCo3_SG - aBentonite_VolP * aBentonite_SG - aHGS_VolP * HGS_SG) / aDrilledSolids_VolP;
             }
         }
         #endregion
@@ -968,8 +954,7 @@ namespace CalcLibrary
 
                 // Same mass balance as the chloride-based version. aMud_SG is in kg/m³, and brine
                 // SG comes straight from the mass-fraction polynomial.
-                double aAVGSpGr = (aMudSPGR - aBrineVolP * aBrineSpGr / 100 - aOilContentVolP * aOil_SG / 100) / (aCorSolidVolP / 100);
-                return aAVGSpGr;
+                return (aMudSPGR - aBrineVolP * aBrineSpGr / 100 - aOilContentVolP * aOil_SG / 100) / (aCorSolidVolP / 100);
             }
 
             public static double LGS_VolP_UWeighted(double aOilContentVolP, double MF_NaCl, double MF_CaCl2, double WaterContent)

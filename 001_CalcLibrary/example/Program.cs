@@ -1,5 +1,4 @@
 using System;
-using CalcLibrary;
 using CalcLibrary.Converter;
 
 namespace CalcLibrary.Example

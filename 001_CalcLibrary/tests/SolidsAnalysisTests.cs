@@ -1,5 +1,4 @@
 using System;
-using CalcLibrary;
 using CalcLibrary.Converter;
 using Xunit;
 using New = CalcLibrary.SolidsAnalysis.NewCalculations;

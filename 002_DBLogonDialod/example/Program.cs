@@ -1,5 +1,4 @@
 using System;
-using DBLogonDialod;
 
 namespace DBLogonDialod.Example
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using DBLogonDialod;
 using Kernel.Data;
 using Xunit;
 
